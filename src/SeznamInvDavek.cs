@@ -486,9 +486,9 @@ namespace DevInventura
 				// Only the first selected index is read.
 				InvDavkaId = (int)_listInvDavky[iIndex];
 				NazevInDavky = lstInvDavky.Items[iIndex].SubItems[1].Text;
-				// SubItems[4] is the row's fifth column. Empty or non-numeric text throws here,
-				// and this handler has no catch.
-				nIDTask = Convert.ToInt32(lstInvDavky.Items[iIndex].SubItems[4].Text);
+				// SubItems[5] is the row's sixth column, IDTask. Empty or non-numeric text throws
+				// here, and this handler has no catch.
+				nIDTask = Convert.ToInt32(lstInvDavky.Items[iIndex].SubItems[5].Text);
 				break;
 			}
 
