@@ -300,6 +300,9 @@ namespace DevInventura
                 // parameter has to be entered one at a time.
                 if (IsNoveZbozi)
                     btnPotvrditVse.Enabled = false;
+
+                // The caller's scan handler left the bar off; a scan here sends the value.
+                _scanner.EnableBar();
             }
             catch (Exception ex)
             {

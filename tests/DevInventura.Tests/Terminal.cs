@@ -134,6 +134,8 @@ namespace DevInventura.Tests
                         chyba = chyba ?? ex;
                     }
                 };
+                if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 try
                 {
                     Form form = vytvor();
@@ -173,7 +175,8 @@ namespace DevInventura.Tests
             if (horni == null)
                 return "; žádný formulář";
             string szZprava = Zprava(horni);
-            return "; nahoře " + horni.GetType().Name + (szZprava != null ? " \"" + szZprava + "\"" : "");
+            return "; otevřeno " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name))
+                + (szZprava != null ? " \"" + szZprava + "\"" : "");
         }
 
         private static string Zprava(Form form)
@@ -192,13 +195,14 @@ namespace DevInventura.Tests
                 () => co((F)Horni()));
         }
 
-        /// <summary>A message box with this text is on top: it is answered.</summary>
+        /// <summary>A message box with this text (null: any) is on top: it is answered.</summary>
         public static Krok Zprava(string szText, DialogResult odpoved = DialogResult.OK)
         {
             return new Krok("zpráva \"" + szText + "\"", () => Horni() != null && Zprava(Horni()) != null, () =>
             {
                 Form zprava = Horni();
-                Assert.Equal(szText, Zprava(zprava));
+                if (szText != null)
+                    Assert.Equal(szText, Zprava(zprava));
                 zprava.DialogResult = odpoved;
                 zprava.Close();
             });
