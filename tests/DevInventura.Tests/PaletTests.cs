@@ -52,6 +52,7 @@ namespace DevInventura.Tests
                 Zbozi("Z001"),
                 Kdyz<FrmInventuraPalet>(f =>
                 {
+                    Assert.Equal(new object[] { "A-03", "P131", 3, false }, new object[] { f.PoziceNazev, f.PaletaNazev, f.IdBaleni, f.NovaPaleta });
                     Assert.Equal("Položka 1 z 2", f.szInfo);
                     Assert.Equal("3", Text(f, "txtPocet"));
                 }),
@@ -86,7 +87,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void PosledniPolozka_Otazka75NeNechaPaletuOtevrenou()
+        public void PosledniPolozka_Otazka75NeNechaPaletuOtevrenou_ZnovuOtevrenaSeHnedUzavira()
         {
             TerminalWebService ws = Sluzba();
             DialogResult vysledek = Spust(() => Paleta(ws, "A-03", "P131", 3),
@@ -97,9 +98,13 @@ namespace DevInventura.Tests
                 Sken("K002"),
                 Pocet("6"),
                 Zprava(Otazka75, DialogResult.No),
-                Kdyz<FrmInventuraPalet>(f => { }, f => f.szInfo == "Naskenujte zboží"));
+                Kdyz<FrmInventuraPalet>(f => Terminal.Klik(f, "btnPrerusit"), f => f.szInfo == "Naskenujte zboží"));
 
             Assert.Equal(DialogResult.Cancel, vysledek);
+
+            vysledek = Spust(() => Paleta(ws, "A-03", "P131", 3), Zprava(Otazka75, DialogResult.Yes));
+
+            Assert.Equal(DialogResult.OK, vysledek);
         }
 
         [Fact]
