@@ -50,7 +50,7 @@ namespace DevInventura.Tests
             DialogResult vysledek = Spust(() => seznam = Seznam("SkladNovy"));
 
             Assert.Equal(DialogResult.Cancel, vysledek);
-            Assert.Equal(0, Prvek<ListView>(seznam, "lstInvDavky").Items.Count);
+            Assert.Empty(Prvek<ListView>(seznam, "lstInvDavky").Items);
         }
     }
 }
