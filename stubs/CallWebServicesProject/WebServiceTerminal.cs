@@ -100,17 +100,17 @@ namespace CallWebServicesProject
                     break;
                 case 102:
                     if (string.IsNullOrEmpty(szPozice)) o.Chyba = 13;
-                    else if (PoziceDavky(davka).Any(p => (string)p["Nazev"] == szPozice)) o.Chyba = 4;
+                    else if (Pozice(davka, szPozice) != null) o.Chyba = 4;
                     else
                     {
                         Pridej("Pozice", NoveId("Pozice"), davka["ID"], szPozice);
-                        o.Data = TypyPalet();
+                        o.Data = Kopie("TypyPalet");
                         o.TypPalety = (int)Tab("TypyPalet").Rows[0]["lIDCisBaleni"];
                     }
                     break;
                 case 201:
                     if (string.IsNullOrEmpty(szPozice)) { o.Chyba = 13; break; }
-                    DataRow pozice = PoziceDavky(davka).FirstOrDefault(p => (string)p["Nazev"] == szPozice);
+                    DataRow pozice = Pozice(davka, szPozice);
                     if (pozice == null) { o.Chyba = 1; break; }
                     DataRow otevrena = PrvniOtevrenaPaleta(pozice);
                     o.Paleta = otevrena == null ? "" : (string)otevrena["Nazev"];
@@ -129,7 +129,7 @@ namespace CallWebServicesProject
                     ZobrazPozici(davka, vybrana, o);
                     break;
                 case 2601:
-                    DataRow poziceSeznam = PoziceDavky(davka).FirstOrDefault(p => (string)p["Nazev"] == szPozice);
+                    DataRow poziceSeznam = Pozice(davka, szPozice);
                     if (poziceSeznam == null) { o.Chyba = 1; break; }
                     o.Data = Vysledek("Palety", new[] { "ID", "Paleta", "PocetZb" }, PaletyPozice(poziceSeznam).Select(a =>
                         new object[] { a["ID"], a["Nazev"], PolozkyPalety(a).Count() }));
@@ -290,7 +290,7 @@ namespace CallWebServicesProject
             DataRow paleta = PrvniOtevrenaPaleta(pozice);
             if (paleta != null)
                 o.TypPalety = (int)paleta["IDCisBaleni"];
-            o.Data = TypyPalet();
+            o.Data = Kopie("TypyPalet");
         }
 
         private void PotvrdPaletu(DataRow davka, string szPozice, string szPaleta, int nTypPalety, Odpoved o)
@@ -300,7 +300,7 @@ namespace CallWebServicesProject
                 o.Chyba = 13;
                 return;
             }
-            DataRow pozice = PoziceDavky(davka).FirstOrDefault(p => (string)p["Nazev"] == szPozice);
+            DataRow pozice = Pozice(davka, szPozice);
             if (pozice == null)
             {
                 o.Chyba = 1;
@@ -343,8 +343,7 @@ namespace CallWebServicesProject
             }
             if (polozka != null && (int)polozka["Nova"] == 1 && Nenapoctena(polozka))
             {
-                foreach (DataRow hodnota in Radky("Hodnoty", h => (int)h["IDPolozka"] == (int)polozka["ID"]))
-                    hodnota.Delete();
+                SmazHodnoty(polozka);
                 polozka["IDZbozi"] = zbozi["ID"];
             }
             else
@@ -427,10 +426,14 @@ namespace CallWebServicesProject
 
         private void SmazPolozku(DataRow polozka)
         {
+            SmazHodnoty(polozka);
+            polozka.Delete();
+        }
+
+        private void SmazHodnoty(DataRow polozka)
+        {
             foreach (DataRow hodnota in Radky("Hodnoty", h => (int)h["IDPolozka"] == (int)polozka["ID"]))
                 hodnota.Delete();
-            polozka.Delete();
-            _sklad.AcceptChanges();
         }
 
         #endregion
@@ -473,6 +476,11 @@ namespace CallWebServicesProject
         private IEnumerable<DataRow> PoziceDavky(DataRow davka)
         {
             return Radky("Pozice", p => (int)p["IDDavka"] == (int)davka["ID"]);
+        }
+
+        private DataRow Pozice(DataRow davka, string szPozice)
+        {
+            return PoziceDavky(davka).FirstOrDefault(p => (string)p["Nazev"] == szPozice);
         }
 
         private IEnumerable<DataRow> PaletyPozice(DataRow pozice)
@@ -528,11 +536,6 @@ namespace CallWebServicesProject
                 _aktualniPolozka.Remove(nIDBht);
             else
                 _aktualniPolozka[nIDBht] = (int)polozka["ID"];
-        }
-
-        private DataSet TypyPalet()
-        {
-            return Kopie("TypyPalet");
         }
 
         private DataSet Kopie(string szTabulka)
