@@ -554,6 +554,7 @@ namespace DevInventura {
               txtCislo.Focus();
               btnSeznamZbozi.Enabled = true;
             }
+            frmParametry.Dispose();
 
             this.RegisterEventScanner();
           }
@@ -571,8 +572,8 @@ namespace DevInventura {
     }
 
     /// <summary>
-    /// Looks up goods in existing-goods mode. The code sent is the one already in txtKod rather
-    /// than the scanned text, together with the current goods and record ids.
+    /// Looks up goods in existing-goods mode. The scanned or typed code is sent together with
+    /// the current goods and record ids.
     /// </summary>
     private void TestZbozi(string scannerCode) {
       int nErrCode = 0;
@@ -608,7 +609,7 @@ namespace DevInventura {
                                                                             string.Empty,
                                                                             string.Empty,
                                                                             string.Empty,
-                                                                            txtKod.Text,
+                                                                            scannerCode,
                                                                             this.IdInventDavka,
                                                                             this.IdBaleni,
                                                                             0,
@@ -649,6 +650,8 @@ namespace DevInventura {
           // Unlike the new-goods lookup, this checks only that a table exists, not that it has
           // rows.
           if (ds != null && ds.Tables != null && ds.Tables.Count > 0) {
+            // As in the new-goods lookup, scans reach only the parameter dialog while it is open.
+            this.UnRegisterEventScanner();
             FrmParametry frmParametry = new FrmParametry(this._scanner, this._wsTerminal, cisChyba);
             frmParametry.nIDBht = this.nIDBht;
             frmParametry.nIDTask = this.nIDTask;
@@ -675,6 +678,9 @@ namespace DevInventura {
               txtCislo.Focus();
               btnSeznamZbozi.Enabled = true;
             }
+            frmParametry.Dispose();
+
+            this.RegisterEventScanner();
           }
           else {
             txtPocet.Enabled = true;
@@ -839,6 +845,7 @@ namespace DevInventura {
           else {
             txtCislo.Focus();
           }
+          frmSeznamZbozi.Dispose();
         }
       }
       catch (Exception ex) {
@@ -1284,6 +1291,7 @@ namespace DevInventura {
               txtKod.Text = szZbozi_kod;
               cboPoskozen.SelectedValue = lIDCisSkoda;
               txtPocet.Text = "";
+              this.IdZboziUse = nZbozi;
               this.IdInvLotoUse = nSkody;
               txtCislo.Focus();
               this._bNoveZbozi = false;
@@ -1450,6 +1458,8 @@ namespace DevInventura {
                 txtKod.Text = szZbozi_kod;
                 cboPoskozen.SelectedValue = lIDCisSkoda;
                 txtPocet.Text = "";
+                this.IdZboziUse = nZbozi;
+                this.IdInvLotoUse = nSkody;
                 txtCislo.Focus();
               }
               else if (nErrCode == 75) {
@@ -1714,6 +1724,8 @@ namespace DevInventura {
             txtKod.Text = szZbozi_kod;
             cboPoskozen.SelectedValue = lIDCisSkoda;
             txtPocet.Text = "";
+            this.IdZboziUse = nZbozi;
+            this.IdInvLotoUse = nSkody;
             txtCislo.Focus();
           }
           else if (nErrCode == 75) {
@@ -1868,6 +1880,8 @@ namespace DevInventura {
               txtKod.Text = szZbozi_kod;
               cboPoskozen.SelectedValue = lIDCisSkoda;
               txtPocet.Text = "";
+              this.IdZboziUse = nZbozi;
+              this.IdInvLotoUse = nSkody;
               txtCislo.Focus();
             }
             else if (nErrCode == 75) {

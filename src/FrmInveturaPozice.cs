@@ -396,6 +396,7 @@ namespace DevInventura
                         txtBox.Text = String.Empty;
                         NactiDialog();
                     }
+                    dialog.Dispose();
 
                     RegisterEventScanner();
                 }
@@ -569,6 +570,7 @@ namespace DevInventura
                         txtBox.Text = String.Empty;
                         NactiDialog();
                     }
+                    dialog.Dispose();
 
                     RegisterEventScanner();
                 }
@@ -752,6 +754,7 @@ namespace DevInventura
                         txtPozice.Focus();
                         btnSeznamPalet.Enabled = true;
                     }
+                    frmDataPanel.Dispose();
                 }
             }
             catch (System.Exception ex)
@@ -833,6 +836,7 @@ namespace DevInventura
                     {
                         txtBox.Focus();
                     }
+                    frmDataPanel.Dispose();
                 }
             }
             catch (System.Exception ex)
@@ -1115,11 +1119,18 @@ namespace DevInventura
         {
             if (e.KeyChar == (char)13)
             {
-                if (!_bNovaPozice)
-                    TestPozice(txtPozice.Text);
-                else
+                try
                 {
-                    TestNovePozice(txtPozice.Text);
+                    if (!_bNovaPozice)
+                        TestPozice(txtPozice.Text);
+                    else
+                    {
+                        TestNovePozice(txtPozice.Text);
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -1132,11 +1143,18 @@ namespace DevInventura
         {
             if (e.KeyChar == (char)13)
             {
-                if (!_bNovaPaleta)
-                    TestPaleta(txtBox.Text);
-                else
+                try
                 {
-                    TestNovaPaleta(txtBox.Text);
+                    if (!_bNovaPaleta)
+                        TestPaleta(txtBox.Text);
+                    else
+                    {
+                        TestNovaPaleta(txtBox.Text);
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }

@@ -505,7 +505,7 @@ namespace DevInventura
                         else
                         {
                             //pokud není předešlý index výběru nastav podle okolností
-                            if (_indexList == -1)
+                            if (_indexList == -1 || _indexList >= listParametry.Items.Count)
                                 _indexList = 0;
                             if (listParametry.Items.Count > 0)
                             {

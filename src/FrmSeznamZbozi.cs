@@ -262,8 +262,8 @@ namespace DevInventura
 			{
 				// Only the first selected index is used.
 				ZboziId = (int)_lstZbozi[iIndex];
-				// SubItems[1] is the row's second column, whatever the header above it says.
-				NazevZbozi = lstSeznamZbozi.Items[iIndex].SubItems[1].Text;
+				// SubItems[2] is the row's third column, Nazev.
+				NazevZbozi = lstSeznamZbozi.Items[iIndex].SubItems[2].Text;
 				break;
 			}
 			

@@ -485,7 +485,7 @@ namespace DevInventura
 			{
 				// Only the first selected index is read.
 				InvDavkaId = (int)_listInvDavky[iIndex];
-				NazevInDavky = lstInvDavky.Items[iIndex].SubItems[1].Text;
+				NazevInDavky = lstInvDavky.Items[iIndex].SubItems[2].Text;
 				// SubItems[5] is the row's sixth column, IDTask. Empty or non-numeric text throws
 				// here, and this handler has no catch.
 				nIDTask = Convert.ToInt32(lstInvDavky.Items[iIndex].SubItems[5].Text);
@@ -508,6 +508,7 @@ namespace DevInventura
 
 					// Modal: OK is set only after position counting is closed.
 					frmInveturaPozice.ShowDialog();
+					frmInveturaPozice.Dispose();
 
 				// This closes the batch dialog too, so the caller sees OK after the whole counting
 				// session.

@@ -178,6 +178,9 @@ namespace CallWebServicesProject
                     break;
                 case 405:
                     if (polozka == null) { o.Chyba = 10; break; }
+                    if (string.IsNullOrEmpty(szKod)) { o.Chyba = 13; break; }
+                    DataRow zboziPolozky = Radek("Zbozi", (int)polozka["IDZbozi"]);
+                    if ((string)zboziPolozky["Kod"] != szKod && (string)zboziPolozky["Cislo"] != szKod) { o.Chyba = 7; break; }
                     if (ParametryZbozi((int)polozka["IDZbozi"]).Any())
                         o.Data = ParametryPolozky(polozka);
                     break;

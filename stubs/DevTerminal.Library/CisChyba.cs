@@ -14,6 +14,7 @@ namespace DevTerminal.Library
             { 4, "Pozice již existuje." },
             { 5, "Vyberte typ palety." },
             { 6, "Neznámé zboží." },
+            { 7, "Zboží neodpovídá položce." },
             { 8, "Nejsou vyplněny povinné parametry." },
             { 9, "Chybné množství." },
             { 10, "Není vybrána žádná položka." },

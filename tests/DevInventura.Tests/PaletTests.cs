@@ -56,10 +56,12 @@ namespace DevInventura.Tests
                     Assert.Equal("Položka 1 z 2", f.szInfo);
                     Assert.Equal("3", Text(f, "txtPocet"));
                 }),
+                Sken("K002"),
+                Zprava("Zboží neodpovídá položce."),
                 Sken("K001"),
                 Pocet("3"),
                 Zbozi("Z002"),
-                Kdyz<FrmInventuraPalet>(f => Assert.Equal("Položka 2 z 2", f.szInfo)),
+                Kdyz<FrmInventuraPalet>(f => Assert.Equal(new object[] { "Položka 2 z 2", 2 }, new object[] { f.szInfo, f.IdZboziUse })),
                 Sken("K002"),
                 Pocet("6"),
                 Zprava(Otazka75, DialogResult.Yes),
@@ -170,6 +172,7 @@ namespace DevInventura.Tests
                     Assert.Equal(new[] { "Z001", "Z002" }, Radky(f, "lstSeznamZbozi").ConvertAll(r => r[1]));
                     Vyber(f, "lstSeznamZbozi", 1);
                     Terminal.Klik(f, "btnOK");
+                    Assert.Equal("Matice M6", f.NazevZbozi);
                 }),
                 Zbozi("Z002"),
                 Kdyz<FrmInventuraPalet>(f => Assert.Equal("20", Text(f, "txtPocet"))));

@@ -31,6 +31,17 @@ namespace DevInventura.Tests
         }
 
         [Fact]
+        public void J2_EnterPriNedostupneSluzbeUkazeChybuMistoPadu()
+        {
+            Spust(() => Pozice(new TerminalWebService { IPAdress = "127.0.0.1", ServiceName = "Sklad" }),
+                Zprava(null),
+                Kdyz<FrmInveturaPozice>(f => Napis(f, "txtPozice", "")),
+                Zprava(null),
+                Kdyz<FrmInveturaPozice>(f => Napis(f, "txtBox", "")),
+                Zprava(null));
+        }
+
+        [Fact]
         public void J3_VyberPoziceZeSeznamu()
         {
             Spust(() => Pozice(Sluzba()),
