@@ -179,8 +179,8 @@ namespace CallWebServicesProject
                 case 405:
                     if (polozka == null) { o.Chyba = 10; break; }
                     if (string.IsNullOrEmpty(szKod)) { o.Chyba = 13; break; }
-                    DataRow zboziPolozky = Radek("Zbozi", (int)polozka["IDZbozi"]);
-                    if ((string)zboziPolozky["Kod"] != szKod && (string)zboziPolozky["Cislo"] != szKod) { o.Chyba = 7; break; }
+                    DataRow naskenovane = Zbozi(szKod);
+                    if (naskenovane == null || (int)naskenovane["ID"] != (int)polozka["IDZbozi"]) { o.Chyba = 7; break; }
                     if (ParametryZbozi((int)polozka["IDZbozi"]).Any())
                         o.Data = ParametryPolozky(polozka);
                     break;
@@ -338,7 +338,7 @@ namespace CallWebServicesProject
                 o.Chyba = 2;
                 return;
             }
-            DataRow zbozi = Radky("Zbozi", z => (string)z["Kod"] == szKod || (string)z["Cislo"] == szKod).FirstOrDefault();
+            DataRow zbozi = Zbozi(szKod);
             if (zbozi == null)
             {
                 o.Chyba = 6;
@@ -499,6 +499,12 @@ namespace CallWebServicesProject
         private DataRow Paleta(DataRow davka, string szPaleta)
         {
             return PaletyDavky(davka).FirstOrDefault(a => (string)a["Nazev"] == szPaleta);
+        }
+
+        /// <summary>Zboží podle kódu (Kod) nebo čísla (Cislo).</summary>
+        private DataRow Zbozi(string szKod)
+        {
+            return Radky("Zbozi", z => (string)z["Kod"] == szKod || (string)z["Cislo"] == szKod).FirstOrDefault();
         }
 
         private IEnumerable<DataRow> PolozkyPalety(DataRow paleta)

@@ -33,7 +33,7 @@ namespace DevInventura.Tests
         [Fact]
         public void J2_EnterPriNedostupneSluzbeUkazeChybuMistoPadu()
         {
-            Spust(() => Pozice(new TerminalWebService { IPAdress = "127.0.0.1", ServiceName = "Sklad" }),
+            Spust(() => Pozice(new TerminalWebService()),
                 Zprava(null),
                 Kdyz<FrmInveturaPozice>(f => Napis(f, "txtPozice", "")),
                 Zprava(null),
