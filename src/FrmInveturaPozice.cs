@@ -189,11 +189,11 @@ namespace DevInventura
                 Int32 carKod = 0;
                 Int32 iPomocna = 0;
 
-                System.Data.DataSet _dsTypyPalet;
+                System.Data.DataSet dsTypyPalet;
 
                 // Passes the position loaded last time, which is empty on the first call. The
                 // returned DataSet, when present, holds the pallet-type list for the combo.
-                _dsTypyPalet = _wsTerminal.WebServiceTerminal.BHTInventuraBox_V2(nIDUser, nIDBht, nIDTask, 1, 1, 0, String.Empty, String.Empty, String.Empty, 0, String.Empty, String.Empty, _pozicePredchozi, String.Empty,
+                dsTypyPalet = _wsTerminal.WebServiceTerminal.BHTInventuraBox_V2(nIDUser, nIDBht, nIDTask, 1, 1, 0, String.Empty, String.Empty, String.Empty, 0, String.Empty, String.Empty, _pozicePredchozi, String.Empty,
                     IdInventDavka, 0, 0, 0, 0, 0, ref szInfoZbozi, ref szPozice, ref szPaleta, ref szUkol, ref szZkrTypPalety, ref szZkratkaSkl, ref szNazevCoo, ref iMnozstvi, ref szVnitrniCarKod, ref pouzePozice,
                     ref pouzePaleta, ref lID_AreaZone_pozice, ref IdTypPalety, ref dTara, ref idInvLoto, ref lID_AreaZone_zbozi, ref carKod, ref iPomocna, ref error);
 
@@ -207,9 +207,9 @@ namespace DevInventura
                 }
                 else
                 {
-                    if ((_dsTypyPalet != null) && (_dsTypyPalet.Tables != null) && (_dsTypyPalet.Tables.Count > 0))
+                    if ((dsTypyPalet != null) && (dsTypyPalet.Tables != null) && (dsTypyPalet.Tables.Count > 0))
                     {
-                        cbTypPalety.DataSource = _dsTypyPalet.Tables[0].DefaultView;
+                        cbTypPalety.DataSource = dsTypyPalet.Tables[0].DefaultView;
                         cbTypPalety.DisplayMember = "szZkratka";
                         cbTypPalety.ValueMember = "lIDCisBaleni";
                         // The type stays locked until an accepted position comes back without a
@@ -436,11 +436,11 @@ namespace DevInventura
                 Int32 carKod = 0;
                 Int32 iPomocna = 0;
 
-                System.Data.DataSet _dsTypyPalet;
+                System.Data.DataSet dsTypyPalet;
 
                 // This is the only call that passes the scanned code as the position. The
                 // pallet-type list comes back in the returned DataSet.
-                _dsTypyPalet = _wsTerminal.WebServiceTerminal.BHTInventuraBox_V2(nIDUser, nIDBht, nIDTask, 1, 2, 0, scannerCode, String.Empty,
+                dsTypyPalet = _wsTerminal.WebServiceTerminal.BHTInventuraBox_V2(nIDUser, nIDBht, nIDTask, 1, 2, 0, scannerCode, String.Empty,
                     String.Empty, 0, String.Empty, String.Empty, String.Empty, String.Empty, IdInventDavka, 0, 0, 0, 0, 0,
                     ref szInfoZbozi, ref szPozice, ref szPaleta, ref szUkol, ref szZkrTypPalety, ref szZkratkaSkl, ref szNazevCoo, ref iMnozstvi, ref szVnitrniCarKod, ref pouzePozice,
                     ref pouzePaleta, ref lID_AreaZone_pozice, ref IdTypPalety, ref dTara, ref idInvLoto, ref lID_AreaZone_zbozi, ref carKod, ref iPomocna, ref error);
@@ -458,9 +458,9 @@ namespace DevInventura
                 }
                 else
                 {
-                    if ((_dsTypyPalet != null) && (_dsTypyPalet.Tables != null) && (_dsTypyPalet.Tables.Count > 0))
+                    if ((dsTypyPalet != null) && (dsTypyPalet.Tables != null) && (dsTypyPalet.Tables.Count > 0))
                     {
-                        cbTypPalety.DataSource = _dsTypyPalet.Tables[0].DefaultView;
+                        cbTypPalety.DataSource = dsTypyPalet.Tables[0].DefaultView;
                         cbTypPalety.DisplayMember = "szZkratka";
                         cbTypPalety.ValueMember = "lIDCisBaleni";
                         // Preselects the type the server returned; a value not in the list leaves
@@ -705,17 +705,17 @@ namespace DevInventura
                 else
                 {
                     // seznam pozic
-                    FrmSeznamPozic frmDataPanel = new FrmSeznamPozic();
-                    frmDataPanel.SeznamPozicDs = dsPozice;
+                    FrmSeznamPozic frmSeznamPozic = new FrmSeznamPozic();
+                    frmSeznamPozic.SeznamPozicDs = dsPozice;
                     // With a position picked, a second call loads its details by PoziceId.
                     // Cancelling keeps the current entries, refocuses the position field and
                     // enables the pallet list.
-                    if (frmDataPanel.ShowDialog() == DialogResult.OK)
+                    if (frmSeznamPozic.ShowDialog() == DialogResult.OK)
                     {
                         // zobrazime data o pozici
                         System.Data.DataSet dsPozice2 = _wsTerminal.WebServiceTerminal.BHTInventuraBox_V2(nIDUser, nIDBht, nIDTask, 19, 2, 0, txtPozice.Text,
                             txtBox.Text, String.Empty, 0, String.Empty, String.Empty, String.Empty, String.Empty, IdInventDavka, 0,
-                            frmDataPanel.PoziceId, 0, 0, 0, ref szInfoZbozi, ref szPozice, ref szPaleta, ref szUkol, ref szZkrTypPalety, ref szZkratkaSkl,
+                            frmSeznamPozic.PoziceId, 0, 0, 0, ref szInfoZbozi, ref szPozice, ref szPaleta, ref szUkol, ref szZkrTypPalety, ref szZkratkaSkl,
                                 ref szNazevCoo, ref iMnozstvi, ref szVnitrniCarKod, ref pouzePozice, ref pouzePaleta, ref lID_AreaZone_pozice, ref IdTypPalety,
                                 ref dTara, ref idInvLoto, ref lID_AreaZone_zbozi, ref carKod, ref iPomocna, ref error);
 
@@ -754,7 +754,7 @@ namespace DevInventura
                         txtPozice.Focus();
                         btnSeznamPalet.Enabled = true;
                     }
-                    frmDataPanel.Dispose();
+                    frmSeznamPozic.Dispose();
                 }
             }
             catch (System.Exception ex)
@@ -806,15 +806,15 @@ namespace DevInventura
                 }
                 else
                 {
-                    SeznamPalet frmDataPanel = new SeznamPalet();
-                    frmDataPanel.SeznamPaletDs = dsPalety;
+                    SeznamPalet frmSeznamPalet = new SeznamPalet();
+                    frmSeznamPalet.SeznamPaletDs = dsPalety;
                     // The chosen pallet is loaded by PaletaId. An error from this second call
                     // closes the whole form.
-                    if (frmDataPanel.ShowDialog() == DialogResult.OK)
+                    if (frmSeznamPalet.ShowDialog() == DialogResult.OK)
                     {
                         _wsTerminal.WebServiceTerminal.BHTInventuraBox_V2(nIDUser, nIDBht, nIDTask, 19, 1, 0, txtPozice.Text,
                             txtBox.Text, String.Empty, 0, String.Empty, String.Empty, String.Empty, String.Empty, IdInventDavka, 0,
-                            frmDataPanel.PaletaId, 0, 0, 0, ref szInfoZbozi, ref szPozice, ref szPaleta, ref szUkol, ref szZkrTypPalety, ref szZkratkaSkl, ref szNazevCoo,
+                            frmSeznamPalet.PaletaId, 0, 0, 0, ref szInfoZbozi, ref szPozice, ref szPaleta, ref szUkol, ref szZkrTypPalety, ref szZkratkaSkl, ref szNazevCoo,
                                 ref iMnozstvi, ref szVnitrniCarKod, ref pouzePozice, ref pouzePaleta, ref lID_AreaZone_pozice, ref IdTypPalety, ref dTara,
                                 ref idInvLoto, ref lID_AreaZone_zbozi, ref carKod, ref iPomocna, ref error);
 
@@ -836,7 +836,7 @@ namespace DevInventura
                     {
                         txtBox.Focus();
                     }
-                    frmDataPanel.Dispose();
+                    frmSeznamPalet.Dispose();
                 }
             }
             catch (System.Exception ex)

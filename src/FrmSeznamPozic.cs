@@ -152,31 +152,31 @@ namespace DevInventura
 				{
 					// Only the first table is read. Column 0 must convert to an int, or the row
 					// fails and the error message is shown.
-					DataTable aD = SeznamPozicDs.Tables[0];
-					foreach(DataRow aDr in aD.Rows)
+					DataTable dataTable = SeznamPozicDs.Tables[0];
+					foreach(DataRow row in dataTable.Rows)
 					{
-						int pocetSloupcu = aDr.ItemArray.Length;
-						ListViewItem aI = new ListViewItem();
+						int pocetSloupcu = row.ItemArray.Length;
+						ListViewItem item = new ListViewItem();
 						for (int i = 0; i < pocetSloupcu; ++i) 
 						{
-							object aO = aDr[i];
+							object oItem = row[i];
 							if (i == 0) 
 							{
 								// Ids are kept in _lstPozice in the same order as the list rows,
 								// so btnOK_Click can map a selected row index straight to its id.
 								// The ID column has zero width, so the id is not shown on screen.
-								_lstPozice.Add(System.Convert.ToInt32(aO));
-								aI.Text = aO.ToString();
+								_lstPozice.Add(System.Convert.ToInt32(oItem));
+								item.Text = oItem.ToString();
 							}
 							else
 							{
-                                if(aO != null)
-                                    aI.SubItems.Add(aO.ToString());
+                                if(oItem != null)
+                                    item.SubItems.Add(oItem.ToString());
                                 else
-                                    aI.SubItems.Add("");
+                                    item.SubItems.Add("");
 							}
 						}
-						lstSeznamPozic.Items.Add(aI);
+						lstSeznamPozic.Items.Add(item);
 					}
 					if (lstSeznamPozic.Items.Count > 0)
 					{
@@ -204,14 +204,13 @@ namespace DevInventura
 
         private void btnOK_Click(object sender, System.EventArgs e)
         {
-            System.Windows.Forms.ListView.SelectedIndexCollection indexs = lstSeznamPozic.SelectedIndices;
-            foreach (object index in indexs)
+            System.Windows.Forms.ListView.SelectedIndexCollection iSelInd = lstSeznamPozic.SelectedIndices;
+            foreach (int iIndex in iSelInd)
             {
-                int idx = (int)index;
-                this.PoziceId = (int)_lstPozice[idx];
+                this.PoziceId = (int)_lstPozice[iIndex];
                 // SubItems[1] is the second table column, because subitem 0 is the item text. The
                 // table needs at least two columns.
-                this.NazevPozice = lstSeznamPozic.Items[idx].SubItems[1].Text;
+                this.NazevPozice = lstSeznamPozic.Items[iIndex].SubItems[1].Text;
                 break;
             }
             // An id of 0 counts as no choice, so the dialog stays open.
