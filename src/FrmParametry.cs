@@ -439,12 +439,11 @@ namespace DevInventura
                     foreach (DataRow dr in dt.Rows)
                     {
                         int columnCount = dr.ItemArray.Length;
-                        object o;
                         ListViewItem lw = new ListViewItem();
 
                         for (int j = 0; j < columnCount; j++)
                         {                            
-                            o = dr[j];
+                            object o = dr[j];
 
                             if (j == 0)
                                 lw.Text = o.ToString();
@@ -540,21 +539,18 @@ namespace DevInventura
             ListView.SelectedIndexCollection lst = listParametry.SelectedIndices;
 
             //get the first (and only) index value if any
-            object o;
-
             // The list allows one selection at a time, so only the first selected index is used.
             // The break leaves the loop after it.
-            foreach (object iterationVariable in lst)
+            foreach (int index in lst)
             {
-                o = iterationVariable;
-                _indexList = Convert.ToInt32(o);
+                _indexList = index;
 
                 // SubItems[0] is the item text, the first hidden id. Both ids must parse as
                 // integers or Convert.ToInt32 throws.
                 _idCteckaParametru = Convert.ToInt32(listParametry.Items[_indexList].SubItems[0].Text);
-                _nazevParametr = Convert.ToString(listParametry.Items[_indexList].SubItems[1].Text);
+                _nazevParametr = listParametry.Items[_indexList].SubItems[1].Text;
 
-                _hodnotaParametru = Convert.ToString(listParametry.Items[_indexList].SubItems[2].Text);
+                _hodnotaParametru = listParametry.Items[_indexList].SubItems[2].Text;
                 // An existing value is put into the text box so the worker can confirm or
                 // overwrite it.
                 txtCarKod.Text = !String.IsNullOrEmpty(_hodnotaParametru) ? _hodnotaParametru : String.Empty;
@@ -620,7 +616,7 @@ namespace DevInventura
                     else
                     {
                         _scanner.ErrorBeep();
-                        MessageBox.Show(cisChyba.GetErrText(Convert.ToInt32(errorNumber)));
+                        MessageBox.Show(cisChyba.GetErrText(errorNumber));
                         txtCarKod.Focus();
                     }
                 }
@@ -677,7 +673,7 @@ namespace DevInventura
                 else
                 {
                     _scanner.ErrorBeep();
-                    MessageBox.Show(cisChyba.GetErrText(Convert.ToInt32(errorNumber)));
+                    MessageBox.Show(cisChyba.GetErrText(errorNumber));
                     txtCarKod.Focus();
                 }
 
@@ -732,7 +728,7 @@ namespace DevInventura
                 else
                 {
                     _scanner.ErrorBeep();
-                    MessageBox.Show(cisChyba.GetErrText(Convert.ToInt32(errorNumber)));
+                    MessageBox.Show(cisChyba.GetErrText(errorNumber));
                     txtCarKod.Focus();
                 }
 
@@ -798,7 +794,7 @@ namespace DevInventura
                 else
                 {
                     _scanner.ErrorBeep();
-                    MessageBox.Show(cisChyba.GetErrText(Convert.ToInt32(errorNumber)));
+                    MessageBox.Show(cisChyba.GetErrText(errorNumber));
                     txtCarKod.Focus();
                 }
 

@@ -7,7 +7,6 @@ using CallWebServicesProject;
 using NERO.WindowsCE.Interop;
 using System.Reflection;
 using DevTerminal.Library;
-using _CisChyba = DevTerminal.Library.CisChyba;
 
 using System.Globalization;
 namespace DevInventura
@@ -41,7 +40,7 @@ namespace DevInventura
 		private int m_nTyp;
 		private string m_szSluzba;
 		private string m_szIPAdresa;
-        private _CisChyba m_cisChyba;
+        private CisChyba m_cisChyba;
 		private TerminalWebService terminalWS = new TerminalWebService();
 		private EANKusWebService eanKusWS = new EANKusWebService();
         private ValidVersion m_ValidVersion;
@@ -104,7 +103,7 @@ namespace DevInventura
         /// Created in the constructor; it turns the error number returned by the web service into a
         /// message.
         /// </summary>
-        public _CisChyba cisChyba
+        public CisChyba cisChyba
 		{
 			get {return m_cisChyba; }
 		}
@@ -127,7 +126,7 @@ namespace DevInventura
 				m_nIDTask = 0;
 				m_szCarKod = "";
 
-                m_cisChyba = new _CisChyba();
+                m_cisChyba = new CisChyba();
 				//
 				// Required for Windows Form Designer support
 				//
