@@ -1077,10 +1077,10 @@ namespace DevInventura {
     }
 
     /// <summary>
-    /// Enter (character 13) in the number box follows the same path as a scan, for manual entry.
+    /// Enter in the number box follows the same path as a scan, for manual entry.
     /// </summary>
     private void txtCislo_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
-      if (e.KeyChar == 13) {
+      if (e.KeyChar == (char)Keys.Enter) {
         if (_bNoveZbozi)
           TestNovehoZbozi(txtCislo.Text);
         else this.TestZbozi(txtCislo.Text);
@@ -1168,7 +1168,7 @@ namespace DevInventura {
 
     #region Ulozit
     private void txtPocet_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
-      if (e.KeyChar == 13) {
+      if (e.KeyChar == (char)Keys.Enter) {
         int nErrCode = 0;
         DialogResult result = DialogResult.None;
         MessageBoxButtons btnMsg = MessageBoxButtons.YesNo;

@@ -1113,11 +1113,11 @@ namespace DevInventura
         }
 
         /// <summary>
-        /// Enter (character 13) in the field runs the same check as a scan.
+        /// Enter in the field runs the same check as a scan.
         /// </summary>
         private void txtPozice_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 try
                 {
@@ -1141,7 +1141,7 @@ namespace DevInventura
         /// </summary>
         private void txtBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 try
                 {

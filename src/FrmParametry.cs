@@ -567,14 +567,14 @@ namespace DevInventura
         }
 
         /// <summary>
-        /// Manual entry path. Only Enter (character 13) with non-empty text sends the value. Other
+        /// Manual entry path. Only Enter with non-empty text sends the value. Other
         /// keys just edit the text box.
         /// </summary>
         private void txtCarKod_KeyPress(object sender, KeyPressEventArgs e)
         {
             try
             {
-                if (e.KeyChar == 13 && !String.IsNullOrEmpty(((TextBox)sender).Text))
+                if (e.KeyChar == (char)Keys.Enter && !String.IsNullOrEmpty(((TextBox)sender).Text))
                 {
                     //disable scanner
                     _scanner.DisableBar();
