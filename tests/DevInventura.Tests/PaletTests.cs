@@ -40,7 +40,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J9_NapocitaniPaletyAzDoUzavreniADalsiPozice()
+        public void NapocitaniPaletyAzDoUzavreniADalsiPozice()
         {
             TerminalWebService ws = Sluzba();
             Spust(() => PoziceTests.Pozice(ws),
@@ -144,7 +144,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J10_NoveZboziUlozeneJakoNove()
+        public void NoveZboziUlozeneJakoNove()
         {
             TerminalWebService ws = Sluzba();
             Spust(() => Paleta(ws, "A-01", "P111", 1),
@@ -162,7 +162,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J11_VyberZboziZeSeznamu()
+        public void VyberZboziZeSeznamu()
         {
             Spust(() => Paleta(Sluzba(), "A-01", "P111", 1),
                 Zbozi("Z001"),
@@ -179,7 +179,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J12_NeniZboziNapocteNulaADalsiPolozka()
+        public void NeniZboziNapocteNulaADalsiPolozka()
         {
             TerminalWebService ws = Sluzba();
             Spust(() => Paleta(ws, "A-01", "P111", 1),
@@ -191,7 +191,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J13_StornoOdeberePouzeNovouPolozku()
+        public void StornoOdeberePouzeNovouPolozku()
         {
             TerminalWebService ws = Sluzba();
             Spust(() => Paleta(ws, "A-01", "P111", 1),
@@ -208,7 +208,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J14_ZpetZavrePaletuANoveZboziZahodi()
+        public void ZpetZavrePaletuANoveZboziZahodi()
         {
             TerminalWebService ws = Sluzba();
             DialogResult vysledek = Spust(() => Paleta(ws, "A-01", "P111", 1),
@@ -223,7 +223,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J15_UlozitTlacitkem()
+        public void UlozitTlacitkem()
         {
             TerminalWebService ws = Sluzba();
             Spust(() => Paleta(ws, "A-01", "P111", 1),

@@ -16,7 +16,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J16_ParametryExistujicihoZboziSkenemAPsanim()
+        public void ParametryExistujicihoZboziSkenemAPsanim()
         {
             TerminalWebService ws = Sluzba();
             Spust(() => Paleta(ws, "A-01", "P112", 2),

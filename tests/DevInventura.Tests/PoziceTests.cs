@@ -19,7 +19,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J2_SkenPoziceUkazePrvniOtevrenouPaletu()
+        public void SkenPoziceUkazePrvniOtevrenouPaletu()
         {
             Spust(() => Pozice(Sluzba()),
                 Ukazano("A-01", ""),
@@ -31,7 +31,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J2_EnterPriNedostupneSluzbeUkazeChybuMistoPadu()
+        public void EnterPriNedostupneSluzbeUkazeChybuMistoPadu()
         {
             Spust(() => Pozice(new TerminalWebService()),
                 Zprava(null),
@@ -42,7 +42,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J3_VyberPoziceZeSeznamu()
+        public void VyberPoziceZeSeznamu()
         {
             Spust(() => Pozice(Sluzba()),
                 Ukazano("A-01", ""),
@@ -58,7 +58,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J4_VyberPaletyZeSeznamu()
+        public void VyberPaletyZeSeznamu()
         {
             Spust(() => Pozice(Sluzba()),
                 Sken("A-01"),
@@ -75,7 +75,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J5_NeniPaletaAnoPokracujeDalsiPozici()
+        public void NeniPaletaAnoPokracujeDalsiPozici()
         {
             Spust(() => Pozice(Sluzba()),
                 Sken("A-01"),
@@ -88,7 +88,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J5_NeniPaletaNeZalozeniNovePalety()
+        public void NeniPaletaNeZalozeniNovePalety()
         {
             Spust(() => Pozice(Sluzba()),
                 Sken("A-03"),
@@ -111,7 +111,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J6_NovaPoziceSNovouPaletou()
+        public void NovaPoziceSNovouPaletou()
         {
             Spust(() => Pozice(Sluzba()),
                 Ukazano("A-01", ""),
@@ -133,7 +133,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J7_NovaPaletaNaPozici()
+        public void NovaPaletaNaPozici()
         {
             Spust(() => Pozice(Sluzba()),
                 Sken("A-01"),
@@ -161,7 +161,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J8_PrerusitZavrePozice()
+        public void PrerusitZavrePozice()
         {
             DialogResult vysledek = Spust(() => Pozice(Sluzba()),
                 Ukazano("A-01", ""),

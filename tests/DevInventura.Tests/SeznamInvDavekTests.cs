@@ -13,7 +13,7 @@ namespace DevInventura.Tests
         }
 
         [Fact]
-        public void J1_OkOtevrePoziceVybraneDavkySJejimUkolem()
+        public void OkOtevrePoziceVybraneDavkySJejimUkolem()
         {
             FrmInveturaPozice pozice = null;
             DialogResult vysledek = Spust(() => Seznam(),
