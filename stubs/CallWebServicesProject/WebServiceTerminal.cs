@@ -213,7 +213,7 @@ namespace CallWebServicesProject
                 case 1208:
                 case 808:
                 case 809:
-                    if (polozka != null && (int)polozka["Nova"] == 1 && Nenapoctena(polozka))
+                    if (NovaNenapoctena(polozka))
                         SmazPolozku(polozka);
                     _aktualniPolozka.Remove(nIDBht);
                     break;
@@ -344,7 +344,7 @@ namespace CallWebServicesProject
                 o.Chyba = 6;
                 return;
             }
-            if (polozka != null && (int)polozka["Nova"] == 1 && Nenapoctena(polozka))
+            if (NovaNenapoctena(polozka))
             {
                 SmazHodnoty(polozka);
                 polozka["IDZbozi"] = zbozi["ID"];
@@ -531,6 +531,12 @@ namespace CallWebServicesProject
         private static bool Nenapoctena(DataRow polozka)
         {
             return polozka["Napocteno"] is DBNull;
+        }
+
+        /// <summary>Položka přidaná jako nové zboží a dosud nenapočtená; nové zboží ji přepíše, konec ji zahodí.</summary>
+        private static bool NovaNenapoctena(DataRow polozka)
+        {
+            return polozka != null && (int)polozka["Nova"] == 1 && Nenapoctena(polozka);
         }
 
         private DataRow AktualniPolozka(int nIDBht)
