@@ -9,7 +9,7 @@ namespace DevInventura.Tests
 {
     public class PaletTests
     {
-        private const string Otazka75 = "Vše je zpracováno. Pokračovat dál?";
+        public const string Otazka75 = "Vše je zpracováno. Pokračovat dál?";
 
         /// <summary>The pallet form as FrmInveturaPozice makes it for a confirmed pallet.</summary>
         public static FrmInventuraPalet Paleta(TerminalWebService ws, string szPozice, string szPaleta, int nIdBaleni)

@@ -63,7 +63,7 @@ namespace DevInventura.Tests
                 Radek(0, "S-1", "OK", 0),
                 Kdyz<FrmParametry>(f => Terminal.Klik(f, "btnOK")),
                 Pocet("2"),
-                Zprava("Vše je zpracováno. Pokračovat dál?", DialogResult.No));
+                Zprava(Otazka75, DialogResult.No));
 
             Assert.Equal(new[] { "Z001=", "Z002=", "Z003=2" }, Polozky(ws, 1, 101, "P111"));
         }

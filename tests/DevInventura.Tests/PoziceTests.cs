@@ -83,7 +83,7 @@ namespace DevInventura.Tests
                 Kdyz<FrmInveturaPozice>(f => Klik(f, "btnNeniPaleta")),
                 Ukazano("A-01", "P112"),
                 Kdyz<FrmInveturaPozice>(f => Klik(f, "btnNeniPaleta")),
-                Zprava("Vše je zpracováno. Pokračovat dál?", DialogResult.Yes),
+                Zprava(PaletTests.Otazka75, DialogResult.Yes),
                 Ukazano("A-02", ""));
         }
 
@@ -98,7 +98,7 @@ namespace DevInventura.Tests
                 Sken("A-03"),
                 Ukazano("A-03", "P131"),
                 Kdyz<FrmInveturaPozice>(f => Klik(f, "btnNeniPaleta")),
-                Zprava("Vše je zpracováno. Pokračovat dál?", DialogResult.No),
+                Zprava(PaletTests.Otazka75, DialogResult.No),
                 Ukazano("A-03", ""),
                 Kdyz<FrmInveturaPozice>(f => Assert.True(Prvek<ComboBox>(f, "cbTypPalety").Enabled)),
                 Sken("P139"),
@@ -173,11 +173,11 @@ namespace DevInventura.Tests
         [Fact]
         public void PosledniPaletaPosledniPozice_ZavrePoziceISeznamDavek()
         {
-            DialogResult vysledek = Spust(() => new SeznamInvDavek { szIPAdresa = "127.0.0.1", szSluzba = "Sklad", nIDUser = 1, nIDBht = 1 },
+            DialogResult vysledek = Spust(() => SeznamInvDavekTests.Seznam(),
                 Kdyz<SeznamInvDavek>(f => { Vyber(f, "lstInvDavky", 1); Klik(f, "btnOK"); }),
                 Sken("B-01"),
                 Kdyz<FrmInveturaPozice>(f => Klik(f, "btnNeniPaleta"), f => f.Box == "P211"),
-                Zprava("Vše je zpracováno. Pokračovat dál?", DialogResult.Yes));
+                Zprava(PaletTests.Otazka75, DialogResult.Yes));
 
             Assert.Equal(DialogResult.OK, vysledek);
         }

@@ -7,7 +7,8 @@ namespace DevInventura.Tests
 {
     public class SeznamInvDavekTests
     {
-        private static SeznamInvDavek Seznam(string szSluzba = "Sklad")
+        /// <summary>The batch list as Program starts it.</summary>
+        public static SeznamInvDavek Seznam(string szSluzba = "Sklad")
         {
             return new SeznamInvDavek { szIPAdresa = "127.0.0.1", szSluzba = szSluzba, nIDUser = 1, nIDBht = 1 };
         }

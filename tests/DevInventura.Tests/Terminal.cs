@@ -234,7 +234,7 @@ namespace DevInventura.Tests
             TextBox pole = Prvek<TextBox>(form, szPole);
             pole.Text = szText;
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(pole, new object[] { new KeyPressEventArgs((char)13) });
+                .Invoke(pole, new object[] { new KeyPressEventArgs((char)Keys.Enter) });
         }
 
         public static string Text(Form form, string szPole)
